@@ -39,7 +39,7 @@ namespace ExcelReader
                     //собственно что меняем
 
                     //форматируем шрифт ячейки
-                    b = ((Excel._Worksheet)ws).Cells[1, 1];
+                    b = ws.Cells[1, 1];
                     
                     if (b != null)
                     {

@@ -34,12 +34,10 @@ namespace Excel
         }
     }
 
-    public class _Worksheet(ISheet sheet)
+    public class Worksheet(ISheet sheet)
     {
         public Range Cells { get; } = new Range(sheet, null);
     }
-
-    public class Worksheet(ISheet sheet) : _Worksheet(sheet) { }
 
     public class Range(ISheet sheet, ICell cell)
     {
